@@ -17,14 +17,16 @@ player.joystick.OnPointerDown(new PointerEventData { position = Level.stickCentr
 Engine.Step();
 Show("stick pushed a little right");
 player.jump_.onClick.Invoke();
+Engine.Step();
+Show("jump pressed on the ground");
 player.groudCheck.position = new Vector3(0, 5, 0);
 Engine.Step();
-Show("jump pressed, left the ground");
 player.jump_.onClick.Invoke();
 Engine.Step();
-Show("jump pressed in the air");
+Show("in the air, jump pressed again");
 player.joystick.OnPointerUp(new PointerEventData());
 player.groudCheck.position = Level.ground.transform.position;
+rb.velocity = new Vector2(rb.velocity.x, 0);
 Engine.Step(40);
 Show("stick released, landed, 0.8 s on");
 player.OnCollisionEnter2D(new Collision2D(GameObject.Find("key")));

@@ -123,8 +123,8 @@ public class person_control_1: MonoBehaviour
         if(jumpPressed)
         {
             rb.velocity = new Vector2(rb.velocity.x, jumpForce);
-            // Heavier gravity after a jump; PhysicsCheck sets it back to 1 whenever the ground
-            // check overlaps.
+            // Heavier gravity after a jump; PhysicsCheck sets it back to 1 once the ground check
+            // overlaps and the body no longer rises.
             rb.gravityScale = 4.0f;
             jumpPressed = false;
         }
@@ -149,7 +149,7 @@ public class person_control_1: MonoBehaviour
         if((is_over == true) && key_moment == 0) {
             UnityEngine.Application.LoadLevel("lastplay");
         }
-        if(isGroud)
+        if(isGroud && rb.velocity.y <= 0)
         {
             rb.gravityScale = 1.0f;
         }

@@ -169,7 +169,7 @@ public class person_control_2 : MonoBehaviour
             Application.LoadLevel("lastplay");
         }
 
-        if (isGroud)
+        if (isGroud && rb.velocity.y <= 0)
         {
             rb.gravityScale = 1;
         }

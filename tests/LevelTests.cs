@@ -35,13 +35,15 @@ public class LevelTests
 
         // A jump only when grounded, with gravity 4 until back on the ground.
         player.jump_.onClick.Invoke();
-        player.groudCheck.position = new Vector3(0, 5, 0);
         Engine.Step();
         Assert.Equal(8f, rb.velocity.y);
         Assert.Equal(4f, rb.gravityScale);
+        player.groudCheck.position = new Vector3(0, 5, 0);
+        Engine.Step();
         player.jump_.onClick.Invoke();
         Assert.False(player.jumpPressed);
         player.groudCheck.position = Level.ground.transform.position;
+        rb.velocity = new Vector2(rb.velocity.x, 0);
         Engine.Step();
         Assert.Equal(1f, rb.gravityScale);
 
