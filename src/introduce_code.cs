@@ -14,10 +14,10 @@ public class introduce_code: MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        Jugde_Game_progress();
+        Judge_Game_progress();
     }
 
-    void Jugde_Game_progress()
+    void Judge_Game_progress()
     {
         // Only 0 does anything; 1 maps to an empty step.
         if(Game_progress == 0)
