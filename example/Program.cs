@@ -70,10 +70,10 @@ public static class Level
         player.groudCheck = new GameObject("groudCheck").transform;
         player.groudCheck.position = ground.transform.position;
         player.checkRadius = 0.2f;
-        player.groudLayer = (LayerMask)(1 << 10);
+        player.groudLayer = 1 << ground.layer;
         player.overCheck = new GameObject("overCheck").transform;
         player.Radius = 0.2f;
-        player.overLayer = (LayerMask)(1 << 11);
+        player.overLayer = 1 << exit.layer;
         player.joystick = stick.AddComponent<FixedJoystick>();
         player.joystick.background = background;
         return script;
